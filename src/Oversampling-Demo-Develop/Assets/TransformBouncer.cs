@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class TransformBouncer : MonoBehaviour {
+
+	public Transform target;
+
+	Vector3 	bounce = Vector3.zero;
+	public float Tx, Ty, Tz;
+
+	Vector3 storedPosition;
+
+
+
+	void Start () {
+		storedPosition = target.localPosition;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		bounce.x = Tx;
+		bounce.y = Ty;
+		bounce.z = Tz;
+
+		target.localPosition = storedPosition + bounce;
+	}
+}
