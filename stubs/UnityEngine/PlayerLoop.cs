@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class PlayerLoop {
-		static readonly List<Component>	scene = new List<Component>();
+		internal static readonly List<Component>	scene = new List<Component>();
 
 		internal static void Add( Component c) {
 			scene.Add( c);

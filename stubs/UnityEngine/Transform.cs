@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine: Transform and RectTransform.
+using System.Linq;
+
 namespace UnityEngine {
 	public class Transform : Component {
 		public Vector3		localPosition;
@@ -24,6 +26,8 @@ namespace UnityEngine {
 		public Vector3 right => rotation * Vector3.right;
 		public Vector3 up => rotation * Vector3.up;
 		public Vector3 forward => rotation * Vector3.forward;
+
+		public Transform GetChild( int index) => PlayerLoop.scene.OfType<Transform>().Where( t => t.parent == this).ElementAt( index);
 
 		Vector3 TransformPoint( Vector3 p) {
 			var	q = localPosition + localRotation * Vector3.Scale( localScale, p);
