@@ -9,7 +9,8 @@ namespace UnityEngine {
 
 		internal static void Add( Component c) {
 			scene.Add( c);
-			if ( c is MonoBehaviour) {
+			if ( c is MonoBehaviour b) {
+				b.started = false;
 				foreach ( var f in c.GetType().GetFields().Where( f => f.FieldType.IsArray && f.GetValue( c) == null)) {
 					f.SetValue( c, System.Array.CreateInstance( f.FieldType.GetElementType(), 0));
 				}
