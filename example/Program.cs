@@ -59,8 +59,9 @@ static class Program {
 		Add<wireframeenabler>( camera.gameObject).wireframe = true;
 
 		var	wobbling = Add<RectTransform>().gameObject;
-		Add<rotoble>( wobbling).amplitude = new Vector3( 0, 0, 30);
-		wobbling.GetComponent<rotoble>().frequency = Mathf.PI;
+		var	spin = Add<rotoble>( wobbling);
+		spin.amplitude = new Vector3( 0, 0, 30);
+		spin.frequency = Mathf.PI;
 		var	wobble = Add<wobble>( wobbling);
 		wobble.amplitude = new Vector3( 2, 1, 0);
 		wobble.frequency = 1;
