@@ -165,17 +165,17 @@ public class JobTests {
 		drive.translate = 1;
 		drive.fovAdjust = 5;
 		Input.held.UnionWith( new[] { KeyCode.W, KeyCode.Plus, KeyCode.F });
-		Run( 0.125f);
+		Run( 0.25f);
 		Input.held.Clear();
 		Input.held.Add( KeyCode.RightArrow);
 		Run( 0.125f);
 		Input.held.Clear();
 		drive.pushPitch = -Mathf.PI / 2;
 		Run( 0.125f);
-		Near( new Vector3( 0, 0, 1), drive.transform.position);
+		Near( new Vector3( 0, 0, 2), drive.transform.position);
 		Near( new Vector3( 0, 0, -1), drive.transform.right);
 		Near( new Vector3( 0, 1, 0), drive.transform.forward);
-		Assert.Equal( 65, camera.fieldOfView);
+		Assert.Equal( 70, camera.fieldOfView);
 		Assert.True( Screen.fullScreen);
 	}
 

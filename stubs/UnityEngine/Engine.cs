@@ -46,10 +46,13 @@ namespace UnityEngine {
 
 	public static class Input {
 		public static readonly HashSet<KeyCode>	held = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode>	heldBefore = new HashSet<KeyCode>();
 
 		public static bool anyKey => held.Count > 0;
 
 		public static bool GetKey( KeyCode key) => held.Contains( key);
+
+		public static bool GetKeyDown( KeyCode key) => held.Contains( key) && !heldBefore.Contains( key);
 	}
 
 	public static class Screen {

@@ -35,6 +35,8 @@ namespace UnityEngine {
 				Send( b, "Start");
 			}
 			live.ForEach( b => Send( b, "Update"));
+			Input.heldBefore.Clear();
+			Input.heldBefore.UnionWith( Input.held);
 
 			foreach ( var camera in scene.OfType<Camera>().Where( c => c.gameObject.activeInHierarchy).ToList()) {
 				var	behaviours = camera.gameObject.components.OfType<MonoBehaviour>().ToList();
@@ -50,6 +52,7 @@ namespace UnityEngine {
 			Time.time = 0;
 			Time.deltaTime = 0;
 			Input.held.Clear();
+			Input.heldBefore.Clear();
 			Screen.fullScreen = false;
 			Cursor.visible = true;
 			GL.wireframe = false;

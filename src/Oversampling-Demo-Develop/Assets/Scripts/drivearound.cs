@@ -67,7 +67,7 @@ public class drivearound : MonoBehaviour {
 			this.FovAdjust( -this.fovAdjust);
 		}
 
-		if ( Input.GetKey( KeyCode.F)){
+		if ( Input.GetKeyDown( KeyCode.F)){
 			this.FullScreen( !Screen.fullScreen);
 		}
 
