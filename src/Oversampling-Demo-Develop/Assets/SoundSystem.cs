@@ -6,25 +6,25 @@ public class SoundSystem : MonoBehaviour {
 
 	public	double		startFromBar;
 
-	private AudioSource	m_audioSouce;
+	private AudioSource	m_audioSource;
 
 	private static SoundSystem	m_instance;
 
-	public bool isPlaying { get { return m_audioSouce.isPlaying; } }
+	public bool isPlaying { get { return m_audioSource.isPlaying; } }
 
 	private double fraction( double source) {
 		return source - System.Math.Floor( source);
 	}
 
 	public float GetBeat( float beat, float window) {
-		var	measure = fraction( (m_audioSouce.time / this.BarLength)) * Signature.x;
+		var	measure = fraction( (m_audioSource.time / this.BarLength)) * Signature.x;
 		float	distClamped;
 
-		// hack because doing 1.0 producd a wonky answer. instead we move the song forward by a beat
+		// hack because doing 1.0 produced a wonky answer. instead we move the song forward by a beat
 		if ( beat != 0.0f) {
 			distClamped = Mathf.Abs( Mathf.Clamp( (float)measure - beat, -window, window) / window);
 		} else {
-			measure = fraction( (m_audioSouce.time + this.BeatLength) / this.BarLength) * Signature.x;
+			measure = fraction( (m_audioSource.time + this.BeatLength) / this.BarLength) * Signature.x;
 			distClamped = Mathf.Abs( Mathf.Clamp( (float)measure - beat - 1.0f, -window, window) / window);
 		}
 
@@ -32,7 +32,7 @@ public class SoundSystem : MonoBehaviour {
 	}
 
 	public float GetBar() {
-		return (float)(m_audioSouce.time / this.BarLength);
+		return (float)(m_audioSource.time / this.BarLength);
 	}
 
 	public float GetBarRampUp( float bar, float window) {
@@ -66,12 +66,12 @@ public class SoundSystem : MonoBehaviour {
 	}
 
 	void Start () {
-		m_audioSouce = GetComponent<AudioSource>();
+		m_audioSource = GetComponent<AudioSource>();
 	}
 	
 	void Update () {
-		if ( m_audioSouce.time < this.startFromBar * this.BarLength) {
-			m_audioSouce.time = (float)(this.startFromBar * this.BarLength);
+		if ( m_audioSource.time < this.startFromBar * this.BarLength) {
+			m_audioSource.time = (float)(this.startFromBar * this.BarLength);
 		}
 	}
 }
