@@ -40,9 +40,7 @@ public class SoundSystem : MonoBehaviour {
 	}
 
 	public float GetBarRampDown( float bar, float window) {
-		var	rampDown = 1.0f - Mathf.Clamp( this.GetBar() - bar, 0.0f, window) / window;
-
-		return rampDown;
+		return 1.0f - Mathf.Clamp( this.GetBar() - bar, 0.0f, window) / window;
 	}
 
 	double BeatLength {
