@@ -98,10 +98,10 @@ public class addrotatedmultiduplicates : MonoBehaviour {
 
 		for ( int i = 0; i < clones; i++) {
 			if ( prefabCycle.Length > 0) {
-				instances[ i] = Instantiate( prefabCycle[ i % prefabCycle.Length], offset, Quaternion.identity) as GameObject;
+				instances[ i] = Instantiate( prefabCycle[ i % prefabCycle.Length], offset, Quaternion.identity);
 			}
 			else {
-				instances[ i] = Instantiate( prefab, offset, Quaternion.identity) as GameObject;
+				instances[ i] = Instantiate( prefab, offset, Quaternion.identity);
 			}
 			instances[ i].transform.SetParent( transform);
 		}
@@ -120,9 +120,9 @@ public class addrotatedmultiduplicates : MonoBehaviour {
 
 			g.transform.rotation = Quaternion.identity;
 			g.transform.Translate( this.Roffset * this.RoffsetModAmp * Mathf.Cos( i * ( Mathf.PI / 180) * this.RoffsetModFreq * this.Rangle));
-			g.transform.Translate( (float)i * this.Rspacing);
+			g.transform.Translate( i * this.Rspacing);
 			g.transform.RotateAround( this.transform.position, this.Raxis, i * this.angle);
-			g.transform.Rotate( this.RselfRotation * (float)i);
+			g.transform.Rotate( this.RselfRotation * i);
 		}		
 	}
 
