@@ -41,7 +41,7 @@ namespace UnityEngine {
 	public static class Mathf {
 		public const float PI = (float)System.Math.PI;
 		public const float Rad2Deg = 180 / PI;
-		internal const float Deg2Rad = PI / 180;
+		public const float Deg2Rad = PI / 180;
 
 		public static float Cos( float f) => (float)System.Math.Cos( f);
 		public static float Abs( float f) => System.Math.Abs( f);

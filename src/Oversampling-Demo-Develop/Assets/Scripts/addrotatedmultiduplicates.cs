@@ -112,14 +112,14 @@ public class addrotatedmultiduplicates : MonoBehaviour {
 
 		for ( int i = 0; i < clones; i++) {
 			GameObject	g = instances[ i];
-			float		scale = this.RsizeMod + this.RsizeMod * Mathf.Cos( i * ( Mathf.PI / 180) * this.RsizeModFreq);
+			float		scale = this.RsizeMod + this.RsizeMod * Mathf.Cos( i * Mathf.Deg2Rad * this.RsizeModFreq);
 
 			g.transform.localScale = Vector3.one * scale;
 
 			g.transform.position = this.Roffset;
 
 			g.transform.rotation = Quaternion.identity;
-			g.transform.Translate( this.Roffset * this.RoffsetModAmp * Mathf.Cos( i * ( Mathf.PI / 180) * this.RoffsetModFreq * this.Rangle));
+			g.transform.Translate( this.Roffset * this.RoffsetModAmp * Mathf.Cos( i * Mathf.Deg2Rad * this.RoffsetModFreq * this.Rangle));
 			g.transform.Translate( i * this.Rspacing);
 			g.transform.RotateAround( this.transform.position, this.Raxis, i * this.angle);
 			g.transform.Rotate( this.RselfRotation * i);
